@@ -1,0 +1,5 @@
+public enum EWeapon
+{
+    BLASTER_HEAVY,
+    SABER
+}

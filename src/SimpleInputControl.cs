@@ -1,0 +1,8 @@
+public enum SimpleInputControl
+{
+    Attack,
+    Boost,
+    Jump,
+    Left,
+    Right
+}
