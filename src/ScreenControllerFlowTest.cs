@@ -49,9 +49,9 @@ public class ScreenControllerFlowTest : ScreenBase, ILocationHandler
 		FlowFacade.AddLocationHandler( this );
 	}
 	
-	private void Signal_Next( MonoBehaviour sender )
+	private void OnSignal_Next( MonoBehaviour sender )
 	{
-		Utils.LogSignal("Signal_Next", sender);
+		Utils.LogSignal("OnSignal_Next", sender);
 		FollowLink("FlowTestNext");
 	}
 }

@@ -98,7 +98,7 @@ public class ScreenControllerLEGOID : ScreenBase
 
     void OnSignal_CloseDialog(MonoBehaviour sender)
     {
-        Utils.LogSignal("OnSignal_Continue", sender);
+        Utils.LogSignal("OnSignal_CloseDialog", sender);
 
         LEGOID.Instance._pShowLog = false;
         LEGOID.Instance.CancelLogin();
