@@ -43,6 +43,8 @@ public class ScreenControllerCountdown : ScreenBase
 		// Both objects are reset to a scale of 1 so that an earlier run's enlarge step does not
 		// carry over.
 		_countdownFullTransform.localScale = new Vector3( 1, 1, _countdownTransform.localScale.z );
+		// Each number shrinks back to this scale.
+		_originalScale = _countdownTransform.localScale;
 
 		_counter = _counterMax;
 		_scaleStart = false;
