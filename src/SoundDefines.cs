@@ -164,9 +164,11 @@ public class SoundDefines
                 return SHOOTER_DARK_BONUS;
             case EActorSpawnable.X_WING:
                 return SHOOTER_LIGHT_BONUS;
-            // WOOKIEE and TARFULL have no case here, so they fall through to the null return
-            // below.
             case EActorSpawnable.INTERCEPTOR:
+                return SHOOTER_LIGHT_BONUS;
+            case EActorSpawnable.WOOKIEE:
+                return SHOOTER_LIGHT_BONUS;
+            case EActorSpawnable.TARFULL:
                 return SHOOTER_LIGHT_BONUS;
         }
 
