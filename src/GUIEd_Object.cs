@@ -45,13 +45,15 @@ public class GUIEd_Object : MonoBehaviour
     }
 
     /// <summary>
-    /// Setting the shader gives the image a new material with that shader.
+    /// Setting another shader gives the image a new material with that shader.
     /// </summary>
     public string shader
     {
         get { return _shader; }
         set
         {
+            if (value == _shader)
+                return;
             _shader = value;
             if (imageData != null)
                 imageData.material = new Material();

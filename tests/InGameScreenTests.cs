@@ -5,11 +5,12 @@ using Xunit;
 public class InGameScreenTests : SceneTest
 {
     [Fact]
-    public void WhiteOutBlendGoesToItsShader()
+    public void WhiteOutBlendGoesToItsShaderEvenWhenSetBeforeAwake()
     {
-        GUIEd_WhiteOut whiteOut = Get<GUIEd_WhiteOut>("IconRage");
+        GameObject icon = new GameObject("Icon");
+        icon.AddComponent<GUIEd_Object>();
 
-        whiteOut._pBlend = 0.4f;
+        GUIEd_WhiteOut whiteOut = icon.AddComponent<GUIEd_WhiteOut>(w => w._pBlend = 0.4f);
 
         Assert.Equal("Custom/VertexColorUnlit Colerp", whiteOut._pGUIObject.shader);
         Assert.Equal(0.4f, whiteOut._pGUIObject.imageData.material.GetFloat("_Blend"));
