@@ -14,6 +14,8 @@ public static class Program
     {
         List<GameObject> scene = BuildScene();
         Facades<FlowFacade>.Instance.Start(args.Length > 0 ? args[0] : null);
+        if (Facades<GUILayoutFacade>.Instance.layout == null)
+            return;
 
         string line;
         while (!Application.quitRequested && (line = Console.ReadLine()) != null)
