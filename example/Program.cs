@@ -59,7 +59,8 @@ public static class Program
         {
             GUIEd_Object gui = child.GetComponent<GUIEd_Object>();
             if (gui != null)
-                Console.WriteLine("  {0}{1}: visible={2} text=\"{3}\" alpha={4}", path, gui.name, gui.visible, gui.guiText, gui.alphaInShader);
+                Console.WriteLine("  {0}{1}: visible={2} text=\"{3}\" alpha={4}", path, gui.name, gui.visible, gui.guiText,
+                    gui.imageData != null ? gui.imageData.alphaInShader : gui.alphaInShader);
             Show(child, path + child.name + "/");
         }
     }
