@@ -127,6 +127,7 @@ public class LevelSelectButton : MonoBehaviour
     {
         // NONE shows no medal; at most one medal object becomes visible because HideMedals cleared
         // them all first.
+        _holocrons.visible = true;
         switch(PlayerData.GetBestMedal(_levelName))
         {
             case GameDefines.EMedal.NONE:

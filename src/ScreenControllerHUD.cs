@@ -258,9 +258,12 @@ public class ScreenControllerHUD : ScreenBase
         {
             if (GameController._pInstance._pNormalisedRage >= GameController._pInstance._pNormalisedRageFlashLevel)
                 FlashBar( _barRage );
-            // The flash resets when rage drops.
+            // The flash resets when rage drops, and the drop is remembered so a later rise pulses again.
             if (_previousRage > GameController._pInstance._pNormalisedRage)
+            {
                 ResetFlashBar( _barRage );
+                _previousRage = GameController._pInstance._pNormalisedRage;
+            }
             SetBarWidth(_barRage, GameController._pInstance._pNormalisedRage);
         }
 

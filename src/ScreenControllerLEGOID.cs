@@ -14,13 +14,13 @@ public class ScreenControllerLEGOID : ScreenBase
 
     protected override void OnScreenActivatedInherited(JsonData locationData, string link, JsonData linkData)
     {
-        // An already authenticated user skips straight into the login flow. InitScreen runs
-        // afterwards and shows the buttons again.
+        // An already authenticated user skips straight into the login flow, which hides the
+        // buttons that InitScreen has just shown.
+        InitScreen();
         if (LEGOID.Instance._pAuthenticated)
         {
             OnSignal_Login(this);
         }
-        InitScreen();
     }
 
     private void InitScreen()

@@ -224,6 +224,13 @@ public class InGameScreenTests : SceneTest
         Assert.Equal(1f, bar._pGUIObject.alphaInShader);
         Assert.Equal(3f, icon._pGUIObject.transform.FindChild("image anchor").localScale.x);
         Assert.Equal(0.75f, icon._pBlend);
+
+        // Refilled to the flash level, below its earlier peak, it flashes and pulses again.
+        Frames(10);
+        game._rage = 90f;
+        Frames(1);
+        Assert.Equal(0.8f, bar._pGUIObject.alphaInShader, 3);
+        Assert.Equal(1f, icon._pBlend);
     }
 
     [Fact]

@@ -47,6 +47,8 @@ public class LevelSelectButtonTests : SceneTest
         comingSoon.gameObject.SendMessage("Start");
 
         Assert.Equal("SILVER (12)", active._holocrons.guiText);
+        Assert.True(active._holocrons.visible);
+        Assert.False(comingSoon._holocrons.visible);
         Assert.True(active._levelSilver.visible);
         Assert.False(active._levelGold.visible);
         Assert.False(active._stateComingSoon.visible);
