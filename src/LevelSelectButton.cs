@@ -125,9 +125,9 @@ public class LevelSelectButton : MonoBehaviour
 
     public void SetMedals()
     {
+        _holocrons.visible = true;
         // NONE shows no medal; at most one medal object becomes visible because HideMedals cleared
         // them all first.
-        _holocrons.visible = true;
         switch(PlayerData.GetBestMedal(_levelName))
         {
             case GameDefines.EMedal.NONE:
