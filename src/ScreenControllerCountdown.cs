@@ -34,11 +34,11 @@ public class ScreenControllerCountdown : ScreenBase
 		// The game stays paused until this screen deactivates.
 		GameController._pInstance._pPaused = true;
 		//make sure no sounds are playing cos' the buffering of _countdownFull is intentionally triggering weird SFX
-		if((bool)SFXTriggerManager.Instance)
+		if(SFXTriggerManager.Instance)
 			SFXTriggerManager.Instance._pSFXEnabled = false;
 
-		_countdownTransform = this._countdown.transform;
-		_countdownFullTransform = this._countdownFull.transform.FindChild("image anchor").transform;
+		_countdownTransform = _countdown.transform;
+		_countdownFullTransform = _countdownFull.transform.FindChild("image anchor");
 		_countdownTransform.localScale = new Vector3( 1, 1, _countdownTransform.localScale.z );
 		// Both objects are reset to a scale of 1 so that an earlier run's enlarge step does not
 		// carry over.

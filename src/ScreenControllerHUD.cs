@@ -72,8 +72,8 @@ public class ScreenControllerHUD : ScreenBase
     {
         _previousHolocron = 0;
         _previousRage = 0;
-        _iconHolocronTransform = _iconHolocron._pGUIObject.transform.FindChild("image anchor").transform;
-        _iconRageTransform = _iconRage._pGUIObject.transform.FindChild("image anchor").transform;
+        _iconHolocronTransform = _iconHolocron._pGUIObject.transform.FindChild("image anchor");
+        _iconRageTransform = _iconRage._pGUIObject.transform.FindChild("image anchor");
 
         SetFullscreenState();
         SetCharacterIcon();
@@ -197,7 +197,7 @@ public class ScreenControllerHUD : ScreenBase
 
     void SetBoostData()
     {
-		if((bool)FlyingGameController._pInstanceFlyingGame)
+		if(FlyingGameController._pInstanceFlyingGame)
 		{
 			if(FlyingGameController._pInstanceFlyingGame._pBoostPressed)
 			{
@@ -245,8 +245,6 @@ public class ScreenControllerHUD : ScreenBase
 
     void SetRageData()
     {
-        float width = 0.0f;
-
         if (GameController._pInstance._pIsRageActive)
         {
             ResetFlashBar(_barRage);
@@ -299,11 +297,11 @@ public class ScreenControllerHUD : ScreenBase
         // level target. Either divisor being zero gives infinity or NaN.
         if (PlayerData.GetBestMedal() == GameDefines.EMedal.GOLD)
         {
-            width = (float)GameController._pInstance._pPlayer._pNumHolocronsCollected / (float)PlayerData.GetBestNumHolocronsCollected();
+            width = (float)GameController._pInstance._pPlayer._pNumHolocronsCollected / PlayerData.GetBestNumHolocronsCollected();
         }
         else
         {
-            width = (float)GameController._pInstance._pPlayer._pNumHolocronsCollected / (float)GameController._pInstance._pTargetHolocrons;
+            width = (float)GameController._pInstance._pPlayer._pNumHolocronsCollected / GameController._pInstance._pTargetHolocrons;
         }
 
         if (_scaleBigHolocron)

@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 using LitJson;
 using UnityEngine;
 
@@ -56,18 +55,18 @@ public class ScreenControllerTutorial : ScreenBase
 
         // Exactly one character is shown when the controller is one of the three known types; any
         // other type shows none.
-        setVisibilityOnObject(_characterFalling, (GameController._pInstance as FallingGameController) != null);
-        setVisibilityOnObject(_characterFlying, (GameController._pInstance as FlyingGameController) != null);
-        setVisibilityOnObject(_characterRunning, (GameController._pInstance as RunningGameController) != null);
+        setVisibilityOnObject(_characterFalling, GameController._pInstance is FallingGameController);
+        setVisibilityOnObject(_characterFlying, GameController._pInstance is FlyingGameController);
+        setVisibilityOnObject(_characterRunning, GameController._pInstance is RunningGameController);
 
         // Web control art is always hidden here; only the mobile variants are ever shown.
         setVisibilityOnObject(_controlsFallingWeb, false);
         setVisibilityOnObject(_controlsFlyingWeb, false);
         setVisibilityOnObject(_controlsRunningWeb, false);
 
-        setVisibilityOnObject(_controlsFallingMobile, (GameController._pInstance as FallingGameController) != null);
-        setVisibilityOnObject(_controlsFlyingMobile, (GameController._pInstance as FlyingGameController) != null);
-        setVisibilityOnObject(_controlsRunningMobile, (GameController._pInstance as RunningGameController) != null);
+        setVisibilityOnObject(_controlsFallingMobile, GameController._pInstance is FallingGameController);
+        setVisibilityOnObject(_controlsFlyingMobile, GameController._pInstance is FlyingGameController);
+        setVisibilityOnObject(_controlsRunningMobile, GameController._pInstance is RunningGameController);
 
         // Only the running game has a weapon-specific icon; SetAttackIcon does nothing for the
         // other controllers.
@@ -119,7 +118,7 @@ public class ScreenControllerTutorial : ScreenBase
     /// </summary>
     private void SetAttackIcon(GUIEd_Object obj, string platform)
     {
-        if ((GameController._pInstance as RunningGameController) != null)
+        if (GameController._pInstance is RunningGameController)
         {
             if (!TexturePackManager.SetTexturePackOnObject(obj, _textureAtlas, "ControlRunning" + platform +
                     (RunningGameController.Instance._player._weaponType == EWeapon.SABER ? "2" : "1")))

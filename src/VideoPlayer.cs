@@ -103,9 +103,7 @@ public class VideoPlayer : MonoBehaviour
         }
 
         // Arguments: not 3D, streamed.
-        AudioClip audioTrack = request.GetAudioClip(false, true);
-
-        _movieSoundtrack = audioTrack;
+        _movieSoundtrack = request.GetAudioClip(false, true);
         _audio.clip = _movieSoundtrack;
 
         // Movie and audio start together once the soundtrack request has finished, to keep them in
