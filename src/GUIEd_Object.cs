@@ -38,12 +38,6 @@ public class GUIEd_Object : MonoBehaviour
     private string _shader;
     private float _alpha = 1f;
 
-    public bool isVisible
-    {
-        get { return visible; }
-        set { visible = value; }
-    }
-
     /// <summary>
     /// Setting another shader gives the image a new material with that shader.
     /// </summary>

@@ -144,12 +144,12 @@ public class ScreenControllerCredits : ScreenBase
 
     public void SetAlphaOnObjects(float a)
     {
-        foreach (GUIEd_Object go in fadingElements)
+        foreach (GUIEd_Object element in fadingElements)
         {
             // Alpha is written to both image and text data; a null part is skipped.
-            if (go.imageData != null) go.imageData.alphaInShader = a;
+            if (element.imageData != null) element.imageData.alphaInShader = a;
 
-            if (go.textData != null) go.textData.alphaInShader = a;
+            if (element.textData != null) element.textData.alphaInShader = a;
         }
     }
 

@@ -31,7 +31,7 @@ public class ScreenControllerLEGOID : ScreenBase
             {
                 if (_buttons[i] == null)
                     continue;
-                _buttons[i].isVisible = true;
+                _buttons[i].visible = true;
             }
         }
         // The iOS close-dialog button is always hidden here.
@@ -66,10 +66,10 @@ public class ScreenControllerLEGOID : ScreenBase
     {
         if (_buttons != null && _buttons.Length > 0)
         {
-            foreach (GUIEd_Object go in _buttons)
+            foreach (GUIEd_Object button in _buttons)
             {
-                if (go != null)
-                    go.isVisible = true;
+                if (button != null)
+                    button.visible = true;
             }
         }
     }
@@ -116,10 +116,10 @@ public class ScreenControllerLEGOID : ScreenBase
 
         if (_buttons != null && _buttons.Length > 0)
         {
-            foreach (GUIEd_Object go in _buttons)
+            foreach (GUIEd_Object button in _buttons)
             {
-                if (go != null)
-                    go.isVisible = false;
+                if (button != null)
+                    button.visible = false;
             }
         }
         _closeDialogButtonIOS.visible = false;

@@ -125,11 +125,11 @@ public class MenuScreenTests : SceneTest
     public void LEGOIDLoginFailsAndContinuesOnlyFromLEGOID()
     {
         Flow.Start();
-        Assert.True(Get<GUIEd_Object>("Buttons1").isVisible);
+        Assert.True(Get<GUIEd_Object>("Buttons1").visible);
         Assert.False(Get<GUIEd_Object>("CloseDialogButtonIOS").visible);
 
         Signal("LEGOID", "Login");
-        Assert.False(Get<GUIEd_Object>("Buttons1").isVisible);
+        Assert.False(Get<GUIEd_Object>("Buttons1").visible);
         Assert.Contains("LEGO ID NOT logged in", Log);
         Assert.Contains("Metric: LEGOID LEGOID=LOGIN_FAILED", Log);
         Assert.Equal("Video", Flow.CurrentLocation);
